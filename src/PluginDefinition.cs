@@ -56,6 +56,43 @@ namespace torneTec.ModelDesk.RoadGenerator.PluginDefinition {
     }
 
     /// <summary>
+    /// Describes a plugin to the host: the values that the Plugin attribute on the plugin's class sets.
+    /// </summary>
+    public class PluginInformation {
+        public String Name {
+            get { return this.m_Name; }
+        }
+
+        public double Version {
+            get { return this.m_Version; }
+        }
+
+        public String Author {
+            get { return this.m_Author; }
+        }
+
+        public String Description {
+            get { return this.m_Description; }
+        }
+
+        /// <summary>
+        /// Reads the PluginAttribute on the plugin's class.
+        /// </summary>
+        public PluginInformation(Type PluginType) {
+            PluginAttribute attribute = PluginType.GetCustomAttributes(typeof(PluginAttribute), true).Cast<PluginAttribute>().First();
+            this.m_Name = attribute.Name;
+            this.m_Version = attribute.Version;
+            this.m_Author = attribute.Author;
+            this.m_Description = attribute.Description;
+        }
+
+        private String m_Name;
+        private double m_Version;
+        private String m_Author;
+        private String m_Description;
+    }
+
+    /// <summary>
     /// The plugin uses the host interface to submit a message, ask for the ModelDesk installation path,
     /// or ask for a temp directory path available to the plugin.
     /// </summary>

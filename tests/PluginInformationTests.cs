@@ -1,0 +1,31 @@
+using Xunit;
+
+namespace torneTec.ModelDesk.RoadGenerator.PluginDefinition.Tests {
+    public class PluginInformationTests {
+        [Plugin(Name = "Road", Version = 2.5, Author = "Ann", Description = "Converts roads")]
+        private class NamedPlugin {
+        }
+
+        [Plugin]
+        private class PlainPlugin {
+        }
+
+        [Fact]
+        public void ReadsTheFieldsThePluginAttributeSets() {
+            PluginInformation information = new PluginInformation(typeof(NamedPlugin));
+            Assert.Equal("Road", information.Name);
+            Assert.Equal(2.5, information.Version);
+            Assert.Equal("Ann", information.Author);
+            Assert.Equal("Converts roads", information.Description);
+        }
+
+        [Fact]
+        public void GivesTheDefaultsWhenThePluginAttributeNamesNoFields() {
+            PluginInformation information = new PluginInformation(typeof(PlainPlugin));
+            Assert.Equal(string.Empty, information.Name);
+            Assert.Equal(1, information.Version);
+            Assert.Equal(string.Empty, information.Author);
+            Assert.Equal(string.Empty, information.Description);
+        }
+    }
+}
