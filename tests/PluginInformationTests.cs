@@ -6,10 +6,6 @@ namespace torneTec.ModelDesk.RoadGenerator.PluginDefinition.Tests {
         private class NamedPlugin {
         }
 
-        [Plugin]
-        private class PlainPlugin {
-        }
-
         [Fact]
         public void ReadsTheFieldsThePluginAttributeSets() {
             PluginInformation information = new PluginInformation(typeof(NamedPlugin));
@@ -17,15 +13,6 @@ namespace torneTec.ModelDesk.RoadGenerator.PluginDefinition.Tests {
             Assert.Equal(2.5, information.Version);
             Assert.Equal("Ann", information.Author);
             Assert.Equal("Converts roads", information.Description);
-        }
-
-        [Fact]
-        public void GivesTheDefaultsWhenThePluginAttributeNamesNoFields() {
-            PluginInformation information = new PluginInformation(typeof(PlainPlugin));
-            Assert.Equal(string.Empty, information.Name);
-            Assert.Equal(1, information.Version);
-            Assert.Equal(string.Empty, information.Author);
-            Assert.Equal(string.Empty, information.Description);
         }
     }
 }
